@@ -1,0 +1,62 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+
+/// <summary>
+/// Slides the level banner in on VISIBLEBEGIN, keeps it up three seconds, then slides it out.
+/// </summary>
+[Serializable]
+public class Levelboard : MonoBehaviour
+{
+    public static GameObject levelboard;
+    private TextMesh levelText;
+    public static string levelboardState;
+    private float levelboardStartTimer;
+    
+    public virtual void Start()
+    {
+        Levelboard.levelboard = GameObject.Find("Levelboard");
+        this.levelText = (TextMesh) GameObject.Find("LevelText").GetComponent(typeof(TextMesh));
+        // GameLoop.Start also writes this state; if it runs after this Start, the banner is reset
+        // to HIDDEN and the first level is not shown.
+        Levelboard.levelboardState = "HIDDEN";
+    }
+    
+    public virtual void Update()
+    {
+        if ((Levelboard.levelboardState == "VISIBLEBEGIN"))
+        {
+            this.levelText.text = RuntimeServices.op_Addition("Level:\n", GameLoop.level);
+            int py = 120;
+            Vector3 temp0 = Levelboard.levelboard.transform.position;
+            float temp1;
+            temp0.y = temp1 = py;
+            Levelboard.levelboard.transform.position = temp0;
+            iTween.MoveTo(Levelboard.levelboard, iTween.Hash(new object[]{"y", 80, "time", 1, "easetype", iTween.EaseType.spring}));
+            this.levelboardStartTimer = Time.time;
+            Levelboard.levelboardState = "VISIBLE";
+        }
+        // The three seconds count from the start of the one-second slide-in, so the banner rests
+        // for about two seconds.
+        if (((Levelboard.levelboardState == "VISIBLE") && (Time.time > (this.levelboardStartTimer + 3))))
+        {
+            Levelboard.levelboardState = "HIDDENBEGIN";
+        }
+        if ((Levelboard.levelboardState == "HIDDENBEGIN"))
+        {
+            int py2 = 80;
+            Vector3 temp2 = Levelboard.levelboard.transform.position;
+            float temp3;
+            temp2.y = temp3 = py2;
+            Levelboard.levelboard.transform.position = temp2;
+            iTween.MoveTo(Levelboard.levelboard, iTween.Hash(new object[]{"y", 120, "time", 1, "easetype", iTween.EaseType.spring}));
+            Levelboard.levelboardState = "HIDDEN";
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}
