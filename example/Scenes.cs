@@ -1,0 +1,103 @@
+using System;
+using UnityEngine;
+
+namespace Example
+{
+    /// <summary>
+    /// The host's scenes, built in code as blank placeholders: each object the scripts look up by
+    /// name, with its parent, position, box and text, and the scripts the scene attaches. The Main
+    /// Camera, holding the scene's loop script, comes last.
+    /// </summary>
+    public static class Scenes
+    {
+        public static void Register()
+        {
+            Application.scenes.Clear();
+            Application.scenes["Title"] = Title;
+            Application.scenes["Loading"] = () => MainCamera(typeof(Load));
+            Application.scenes["MainInstructions"] = MainInstructions;
+            Application.scenes["RacingSplash"] = () => Splash(typeof(RacingSplashPlay), typeof(RacingSplashInstructions));
+            Application.scenes["CoconutCatchSplash"] = () => Splash(typeof(CoconutCatchSplashPlay), typeof(CoconutCatchSplashInstructions));
+            Application.scenes["BeeInvasionSplash"] = () => Splash(typeof(BeeSplashPlay), typeof(BeeSplashInstructions));
+            Application.scenes["RacingInstructions"] = () => Instructions(typeof(RIMenuButton), typeof(RIMainLoop));
+            Application.scenes["CoconutCatchInstructions"] = () => Instructions(typeof(CCMenuButton), typeof(CCMainLoop));
+            Application.scenes["BeeInstructions"] = () => Instructions(typeof(BIMenuButton), typeof(BIMainLoop));
+        }
+
+        static GameObject Obj(string name, float x, float y, GameObject parent = null, float z = 0)
+        {
+            GameObject o = new GameObject(name);
+            if (parent != null) o.transform.parent = parent.transform;
+            o.transform.localPosition = new Vector3(x, y, z);
+            return o;
+        }
+
+        static GameObject Box(this GameObject o, float width, float height, bool trigger = false)
+        {
+            Collider box = o.AddComponent<Collider>();
+            box.size = new Vector3(width, height, 100);
+            box.isTrigger = trigger;
+            return o;
+        }
+
+        static GameObject Text(this GameObject o, string text = "")
+        {
+            o.AddComponent<TextMesh>().text = text;
+            return o;
+        }
+
+        static GameObject With(this GameObject o, params Type[] components)
+        {
+            foreach (Type type in components) o.AddComponent(type);
+            return o;
+        }
+
+        static GameObject Button(string name, float x, float y, Type script, GameObject parent = null) =>
+            Obj(name, x, y, parent, parent == null ? 0 : -1).Box(60, 24).With(script);
+
+        static void MainCamera(params Type[] scripts) =>
+            Obj("Main Camera", 0, 0, null, -10).With(typeof(Camera)).With(scripts).With(typeof(MouseLikeTouchInput));
+
+        static void Title()
+        {
+            Button("RacingButton", -100, 40, typeof(RacingButton));
+            Obj("PlayCatRacingInactiveButton", -100, 40);
+            Button("CoconutButton", 0, 40, typeof(CoconutButton));
+            Obj("PlayCoconutCatchInactiveButton", 0, 40);
+            Button("BeeButton", 100, 40, typeof(BeeButton));
+            Obj("PlayBeeInvasionInactiveButton", 100, 40);
+            Button("Quiz1Button", -120, -40, typeof(Quiz1Button));
+            Button("Quiz2Button", -40, -40, typeof(Quiz2Button));
+            Obj("Quiz2InatciveButton", -40, -40);
+            Button("Quiz3Button", 40, -40, typeof(Quiz3Button));
+            Obj("Quiz3InatciveButton", 40, -40);
+            Button("Quiz4Button", 120, -40, typeof(Quiz4Button));
+            Button("iButton", 140, 90, typeof(iButton));
+            Obj("FPS", -140, 95).With(typeof(GUIText), typeof(FramePerSecond));
+            MainCamera(typeof(TitleGameLoop));
+        }
+
+        static void MainInstructions()
+        {
+            Obj("Instructions", 0, 10).Text();
+            Button("NextPage", 130, -90, typeof(MINextPageButton));
+            Button("MenuButton", -130, -90, typeof(MIMenuButton));
+            MainCamera(typeof(MIMainLoop));
+        }
+
+        static void Splash(Type play, Type instructions)
+        {
+            Button("Play", 0, 20, play);
+            Button("Instructions", 0, -20, instructions);
+            Button("MenuButton", 0, -60, typeof(inGameMenuMenuButton));
+            MainCamera();
+        }
+
+        static void Instructions(Type menuButton, Type mainLoop)
+        {
+            Obj("Instructions", 0, 10).Text();
+            Button("MenuButton", -130, -90, menuButton);
+            MainCamera(mainLoop);
+        }
+    }
+}
