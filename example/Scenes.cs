@@ -22,6 +22,7 @@ namespace Example
             Application.scenes["RacingInstructions"] = () => Instructions(typeof(RIMenuButton), typeof(RIMainLoop));
             Application.scenes["CoconutCatchInstructions"] = () => Instructions(typeof(CCMenuButton), typeof(CCMainLoop));
             Application.scenes["BeeInstructions"] = () => Instructions(typeof(BIMenuButton), typeof(BIMainLoop));
+            Application.scenes["Quiz"] = Quiz;
         }
 
         static GameObject Obj(string name, float x, float y, GameObject parent = null, float z = 0)
@@ -83,6 +84,28 @@ namespace Example
             Button("NextPage", 130, -90, typeof(MINextPageButton));
             Button("MenuButton", -130, -90, typeof(MIMenuButton));
             MainCamera(typeof(MIMainLoop));
+        }
+
+        static void Quiz()
+        {
+            Obj("QuestionPrefix", -130, 70).Text();
+            Obj("Question", 0, 70).Text();
+            Type[] answers = { typeof(QuizAnser1Button), typeof(QuizAnser2Button), typeof(QuizAnser3Button), typeof(QuizAnser4Button) };
+            for (int i = 1; i <= 4; i++)
+            {
+                Obj("Answer" + i + "Prefix", -130, 40 - 30 * i).Text();
+                Obj("Answer" + i, 0, 40 - 30 * i).Text().Box(200, 24).With(answers[i - 1]);
+            }
+            GameObject board = Obj("Menuboard", 0, -200, null, -5).Box(300, 200);
+            foreach (string name in new[] { "Instructions", "Success", "GameOver", "WrongAnswer" }) Obj(name, 0, 30, board, -1).Text();
+            Button("Start", 0, -40, typeof(QuizStartButton), board);
+            Button("OK", -70, -40, typeof(QuizOKButton), board);
+            Button("TryAgain", -70, -40, typeof(QuizTryAgainButton), board);
+            Button("Menu", 70, -40, typeof(QuizMenuButton), board);
+            Button("Next", 70, -40, typeof(QuizNextButton), board);
+            Button("Pause", 140, 90, typeof(QuizPause));
+            Button("BottomMenu", 0, -95, typeof(QuizBottomMenuButton));
+            MainCamera(typeof(QuizGameLoop));
         }
 
         static void Splash(Type play, Type instructions)

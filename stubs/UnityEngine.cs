@@ -318,7 +318,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         public static string path = "playerprefs.txt";
-        static Dictionary<string, string> values;
+        internal static Dictionary<string, string> values;
         static string loadedPath;
 
         static Dictionary<string, string> Values()
@@ -399,6 +399,7 @@ namespace UnityEngine
             Input.touches = new Touch[0];
             Input.keys.Clear();
             Application.pending = null;
+            PlayerPrefs.values = null;
             foreach (Type t in typeof(Engine).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour))))
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
                     f.SetValue(null, null);
@@ -448,6 +449,7 @@ namespace UnityEngine
             {
                 string scene = Application.pending;
                 Application.pending = null;
+            PlayerPrefs.values = null;
                 Load(scene);
             }
         }
