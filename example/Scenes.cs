@@ -23,6 +23,7 @@ namespace Example
             Application.scenes["CoconutCatchInstructions"] = () => Instructions(typeof(CCMenuButton), typeof(CCMainLoop));
             Application.scenes["BeeInstructions"] = () => Instructions(typeof(BIMenuButton), typeof(BIMainLoop));
             Application.scenes["Quiz"] = Quiz;
+            Application.scenes["Racing"] = Racing;
         }
 
         static GameObject Obj(string name, float x, float y, GameObject parent = null, float z = 0)
@@ -106,6 +107,32 @@ namespace Example
             Button("Pause", 140, 90, typeof(QuizPause));
             Button("BottomMenu", 0, -95, typeof(QuizBottomMenuButton));
             MainCamera(typeof(QuizGameLoop));
+        }
+
+        /// <summary>The score and lives at the top left, and the level board above the screen.</summary>
+        static void Boards(Type levelboard)
+        {
+            GameObject scoreboard = Obj("Scoreboard", -110, 95);
+            Obj("ScoreText", 0, 0, scoreboard).Text();
+            Obj("LivesText", 80, 0, scoreboard).Text("3");
+            Obj("LevelText", 0, 0, Obj("Levelboard", 0, 120).With(levelboard)).Text();
+        }
+
+        static void Racing()
+        {
+            GameObject road = Obj("Road", 0, 0, null, 1);
+            Obj("Roadster", 250, 2).Box(60, 30);
+            Obj("Monkey", 0, 15, Obj("Pickup", -250, 5.3f).With(typeof(PickupMove))).With(typeof(PackedSprite));
+            Obj("Melon", -1000, 200).Box(12, 12, true).With(typeof(CheckCollisionMelon));
+            Obj("Kettle", -1000, 0).Box(16, 16, true).With(typeof(PickableItem));
+            Obj("Wrench", -1000, -40).Box(16, 16, true).With(typeof(PickableItem));
+            GameObject menu = Obj("Menu", 0, -200, null, -5).Box(300, 200);
+            Obj("YouHaveFailed", 0, 30, menu, -1).Text();
+            Obj("NextLevel", 0, 30, menu, -1).Text();
+            Button("OK", -70, -40, typeof(inGameMenuOKButton), menu);
+            Button("MenuButton", 70, -40, typeof(inGameMenuMenuButton), menu);
+            Boards(typeof(Levelboard));
+            MainCamera(typeof(GameLoop), typeof(DropMelon), typeof(TouchInput));
         }
 
         static void Splash(Type play, Type instructions)
