@@ -24,6 +24,7 @@ namespace Example
             Application.scenes["BeeInstructions"] = () => Instructions(typeof(BIMenuButton), typeof(BIMainLoop));
             Application.scenes["Quiz"] = Quiz;
             Application.scenes["Racing"] = Racing;
+            Application.scenes["CoconutCatch"] = CoconutCatch;
         }
 
         static GameObject Obj(string name, float x, float y, GameObject parent = null, float z = 0)
@@ -126,13 +127,37 @@ namespace Example
             Obj("Melon", -1000, 200).Box(12, 12, true).With(typeof(CheckCollisionMelon));
             Obj("Kettle", -1000, 0).Box(16, 16, true).With(typeof(PickableItem));
             Obj("Wrench", -1000, -40).Box(16, 16, true).With(typeof(PickableItem));
-            GameObject menu = Obj("Menu", 0, -200, null, -5).Box(300, 200);
-            Obj("YouHaveFailed", 0, 30, menu, -1).Text();
-            Obj("NextLevel", 0, 30, menu, -1).Text();
-            Button("OK", -70, -40, typeof(inGameMenuOKButton), menu);
-            Button("MenuButton", 70, -40, typeof(inGameMenuMenuButton), menu);
+            Menuboard("Menu", "YouHaveFailed", "NextLevel", typeof(inGameMenuOKButton));
             Boards(typeof(Levelboard));
             MainCamera(typeof(GameLoop), typeof(DropMelon), typeof(TouchInput));
+        }
+
+        /// <summary>A menu board below the screen with two texts, that game's OK button and the menu button.</summary>
+        static void Menuboard(string name, string failed, string success, Type ok)
+        {
+            GameObject board = Obj(name, 0, -200, null, -5).Box(300, 200);
+            Obj(failed, 0, 30, board, -1).Text();
+            Obj(success, 0, 30, board, -1).Text();
+            Button("OK", -70, -40, ok, board);
+            Button("MenuButton", 70, -40, typeof(inGameMenuMenuButton), board);
+        }
+
+        static void CoconutCatch()
+        {
+            Obj("Monkey", -60, 47).With(typeof(PackedSprite));
+            Obj("Coconut", -60, 47, null, -4).Box(12, 12, true).With(typeof(DCCheckCollisionCoconut));
+            Obj("Banana", -60, 47, null, -4).Box(12, 12, true).With(typeof(DCCheckCollisionBanana));
+            Obj("Rock", -60, 47, null, -4).Box(12, 12, true).With(typeof(DCCheckCollisionRock));
+            for (int i = 1; i <= 3; i++) Obj("CoconutCounter" + i, 85 + 15 * i, 95);
+            GameObject cat = Obj("Cat", -20, -80, null, -4);
+            Obj("CatBack", 0, 0, cat).Box(40, 30);
+            Obj("CatLeft", 0, 0, cat).Box(40, 30);
+            Menuboard("Menuboard", "GameOverText", "SuccessText", typeof(DCMenuOKButton));
+            Boards(typeof(DCLevelboard));
+            Obj("SailboatBig", 300, 5).With(typeof(DCSailboatBig));
+            Obj("SailboatSmall", -250, 10).With(typeof(DCSailboatSmall));
+            Obj("Seagull", -300, 50).With(typeof(DCSeagull));
+            MainCamera(typeof(DCDrop), typeof(DCGameLoop), typeof(DCTouchInput));
         }
 
         static void Splash(Type play, Type instructions)
