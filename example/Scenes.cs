@@ -25,6 +25,7 @@ namespace Example
             Application.scenes["Quiz"] = Quiz;
             Application.scenes["Racing"] = Racing;
             Application.scenes["CoconutCatch"] = CoconutCatch;
+            Application.scenes["BeeInvasion"] = BeeInvasion;
         }
 
         static GameObject Obj(string name, float x, float y, GameObject parent = null, float z = 0)
@@ -158,6 +159,18 @@ namespace Example
             Obj("SailboatSmall", -250, 10).With(typeof(DCSailboatSmall));
             Obj("Seagull", -300, 50).With(typeof(DCSeagull));
             MainCamera(typeof(DCDrop), typeof(DCGameLoop), typeof(DCTouchInput));
+        }
+
+        static void BeeInvasion()
+        {
+            Obj("Cat", 0, -80).Box(30, 30).With(typeof(PackedSprite), typeof(BeeCat));
+            Obj("Bee", -400, 40, null, -3).Box(12, 10);
+            Obj("Queen", -400, 0, null, -3).Box(20, 14);
+            Obj("Sting", -400, -40, null, -3).Box(4, 8).With(typeof(BeeSting));
+            Obj("Smoke", -400, -80, null, -2).Box(10, 10).With(typeof(BeeSmoke), typeof(ConstantForce));
+            Menuboard("Menuboard", "GameOverText", "NextLevelText", typeof(BeeMenuOKButton));
+            Boards(typeof(BeeLevelboard));
+            MainCamera(typeof(BeeTouchInput), typeof(BeeGameLoop));
         }
 
         static void Splash(Type play, Type instructions)

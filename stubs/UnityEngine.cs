@@ -13,10 +13,12 @@ namespace UnityEngine
     public class Object
     {
         static int lastId;
-        internal readonly int id = ++lastId;
+        internal int id = NextId();
         internal bool destroyed;
 
         public virtual string name { get; set; }
+
+        internal static int NextId() => ++lastId;
 
         internal virtual bool Gone => destroyed;
 
@@ -131,7 +133,12 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
-        internal virtual Component Clone() => (Component)MemberwiseClone();
+        internal virtual Component Clone()
+        {
+            Component copy = (Component)MemberwiseClone();
+            copy.id = NextId();
+            return copy;
+        }
     }
 
     public class Behaviour : Component
