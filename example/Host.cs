@@ -21,7 +21,11 @@ namespace Example
             Engine.output = output;
             Engine.sceneLoaded = name => output.WriteLine("scene " + name);
             Scenes.Register();
-            if (!Application.scenes.ContainsKey(scene)) scene = "Title";
+            if (!Application.scenes.ContainsKey(scene))
+            {
+                output.WriteLine("error: there is no scene named '" + scene + "'; starting at Title");
+                scene = "Title";
+            }
             Engine.Load(scene);
             Engine.Frame();
         }
