@@ -122,7 +122,7 @@ namespace Example
 
         static void Racing()
         {
-            GameObject road = Obj("Road", 0, 0, null, 1);
+            Obj("Road", 0, 0, null, 1);
             Obj("Roadster", 250, 2).Box(60, 30);
             Obj("Monkey", 0, 15, Obj("Pickup", -250, 5.3f).With(typeof(PickupMove))).With(typeof(PackedSprite));
             Obj("Melon", -1000, 200).Box(12, 12, true).With(typeof(CheckCollisionMelon));

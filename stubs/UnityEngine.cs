@@ -287,7 +287,7 @@ namespace UnityEngine
         /// <summary>Hits the active collider whose box holds the ray's point, the one with the smallest z first.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hit)
         {
-            Collider c = Engine.Colliders().Where(b => b.Holds(ray.origin.x, ray.origin.y))
+            Collider c = Engine.Active<Collider>().Where(b => b.Holds(ray.origin.x, ray.origin.y))
                 .OrderBy(b => b.transform.position.z).FirstOrDefault();
             hit = new RaycastHit { transform = c?.transform, collider = c };
             return c != null;
@@ -429,8 +429,8 @@ namespace UnityEngine
             sceneLoaded?.Invoke(scene);
         }
 
-        internal static IEnumerable<Collider> Colliders() =>
-            objects.Where(o => o.active).SelectMany(o => o.components.OfType<Collider>()).ToList();
+        /// <summary>The components of that type on the active objects.</summary>
+        internal static List<T> Active<T>() => objects.Where(o => o.active).SelectMany(o => o.components.OfType<T>()).ToList();
 
         static bool Live(MonoBehaviour b) => b.enabled && b.gameObject is GameObject o && o.active && !o.destroyed;
 
@@ -471,12 +471,12 @@ namespace UnityEngine
 
         static void StepPhysics()
         {
-            foreach (ConstantForce f in objects.Where(o => o.active).SelectMany(o => o.components.OfType<ConstantForce>()).ToList())
+            foreach (ConstantForce f in Active<ConstantForce>())
             {
                 f.velocity += f.force * Time.deltaTime;
                 f.transform.position += f.velocity * Time.deltaTime;
             }
-            List<Collider> boxes = Colliders().ToList();
+            List<Collider> boxes = Active<Collider>();
             HashSet<(int, int)> now = new HashSet<(int, int)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)
