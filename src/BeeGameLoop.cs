@@ -113,6 +113,7 @@ public class BeeGameLoop : MonoBehaviour
 			BeeLevelboard.levelboardState = "VISIBLEBEGIN";
 			
 			gameState = "SUCCESS";
+			Destroy(GameObject.Find("Queen(Clone)"));
 			// ResetLevel sets the state to LEVELRESETED, so this block runs only once per success.
 			ResetLevel();
 	    }

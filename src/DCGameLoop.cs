@@ -89,6 +89,7 @@ public class DCGameLoop : MonoBehaviour {
 
 		level = 1;
 		lives = 3;
+		score = 0;
 
 		//Set the timerTime at +1. This is because when the app is first run it will show TimerText = 0 for a split second	
 		timerTime = 120 + 1;

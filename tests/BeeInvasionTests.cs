@@ -178,8 +178,10 @@ public class BeeInvasionTests
         Assert.Equal("Level:\n2", game.Text("LevelText"));
         Assert.Equal(30, BeeGameLoop.numBees);
         for (int i = 0; i < 200 && BeeGameLoop.gameState != "PLAY"; i++) game.Run("wait 0.034");
+        GameObject queen = Engine.Objects.Single(o => o.name == "Queen(Clone)");
         Vector3 bee = GameObject.Find("Bee1").transform.position;
         game.Run("wait 3.6");
         Near(bee + new Vector3(70, 0, 0), "Bee1");
+        Assert.Equal(160 - 3.6f * 30, queen.transform.position.x, 0);
     }
 }

@@ -114,7 +114,7 @@ public class CoconutCatchTests
     [Fact]
     public void RunningOutOfCountersCostsALifeAndTheLastLifeEndsTheGame()
     {
-        using Game game = new Game("CoconutCatch");
+        using Game game = new Game("CoconutCatch", "Quiz2");
         LoseCounters(game);
         Assert.Equal("2", game.Text("LivesText"));
         Assert.Equal(3, DCGameLoop.numCoconutCounter);
@@ -138,9 +138,12 @@ public class CoconutCatchTests
         Assert.Null(game.Line("GameOverText"));
 
         DCGameLoop.lives = 1;
+        DCGameLoop.score = 500;
         LoseCounters(game);
         game.Run("wait 1", "tap MenuButton", "wait 0.1");
         Assert.Equal("Title", game.Scene);
+        game.Run("tap CoconutButton", "tap Play", "wait 0.1");
+        Assert.Equal("000000", game.Text("ScoreText"));
     }
 
     [Fact]
