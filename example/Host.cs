@@ -13,13 +13,18 @@ namespace Example
     public class Host
     {
         readonly TextWriter output;
+        bool loaded;
 
         public Host(TextWriter output, string scene)
         {
             this.output = output;
             Engine.Reset();
             Engine.output = output;
-            Engine.sceneLoaded = name => output.WriteLine("scene " + name);
+            Engine.sceneLoaded = name =>
+            {
+                output.WriteLine("scene " + name);
+                loaded = true;
+            };
             Scenes.Register();
             if (!Application.scenes.ContainsKey(scene))
             {
@@ -27,7 +32,17 @@ namespace Example
                 scene = "Title";
             }
             Engine.Load(scene);
-            Engine.Frame();
+            FirstFrame();
+        }
+
+        /// <summary>Runs frames until the scene last loaded has had its first frame, as Unity shows no scene before it.</summary>
+        void FirstFrame()
+        {
+            while (loaded)
+            {
+                loaded = false;
+                Engine.Frame();
+            }
         }
 
         public void Do(string line)
@@ -59,11 +74,13 @@ namespace Example
                     output.WriteLine("unknown command: " + line.Trim() + " (tap NAME, tilt Y, key [NAME], wait SECONDS, show)");
                     break;
             }
+            FirstFrame();
         }
 
         /// <summary>
         /// A touch on the object's screen point, begun in one frame and ended in the next; one more
-        /// frame, untouched, lets the scene show what the touch did.
+        /// frame, untouched and after the first frame of a scene the touch loaded, lets the scene
+        /// show what the touch did.
         /// </summary>
         void Tap(string name)
         {
@@ -85,6 +102,7 @@ namespace Example
                 Engine.Frame();
             }
             Input.touches = new Touch[0];
+            FirstFrame();
             Engine.Frame();
         }
 

@@ -115,7 +115,7 @@ namespace Example
         static void Boards(Type levelboard)
         {
             GameObject scoreboard = Obj("Scoreboard", -110, 95);
-            Obj("ScoreText", 0, 0, scoreboard).Text();
+            Obj("ScoreText", 0, 0, scoreboard).Text("000000");
             Obj("LivesText", 80, 0, scoreboard).Text("3");
             Obj("LevelText", 0, 0, Obj("Levelboard", 0, 120).With(levelboard)).Text();
         }

@@ -456,7 +456,7 @@ namespace UnityEngine
             {
                 string scene = Application.pending;
                 Application.pending = null;
-            PlayerPrefs.values = null;
+                PlayerPrefs.values = null;
                 Load(scene);
             }
         }
@@ -484,10 +484,13 @@ namespace UnityEngine
                     Collider a = boxes[i], b = boxes[j];
                     if (a.gameObject == b.gameObject || !a.Overlaps(b)) continue;
                     (int, int) key = (Math.Min(a.id, b.id), Math.Max(a.id, b.id));
-                    now.Add(key);
-                    if (touching.Contains(key) || !a.gameObject.active || !b.gameObject.active) continue;
-                    Touched(a, b);
-                    Touched(b, a);
+                    if (!touching.Contains(key) && a.gameObject.active && b.gameObject.active)
+                    {
+                        Touched(a, b);
+                        Touched(b, a);
+                    }
+                    // A hidden object leaves the physics scene: shown again while overlapping, it touches again.
+                    if (a.gameObject.active && b.gameObject.active) now.Add(key);
                 }
             touching = now;
         }

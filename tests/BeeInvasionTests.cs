@@ -44,6 +44,7 @@ public class BeeInvasionTests
         Assert.Equal("Level:\n1", game.Text("LevelText"));
         Assert.Equal("Queen(Clone) 160 55", game.Line("Queen(Clone)"));
         Assert.Equal("LEVELRESETED", BeeGameLoop.gameState);
+        Assert.Equal("000000", game.Text("ScoreText"));
         for (int i = 0; i < 200 && BeeGameLoop.gameState != "PLAY"; i++) game.Run("wait 0.034");
         Assert.Equal("PLAY", BeeGameLoop.gameState);
         Assert.Equal(30, BeeGameLoop.numBees);

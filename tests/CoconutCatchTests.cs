@@ -100,6 +100,20 @@ public class CoconutCatchTests
         Assert.NotNull(game.Line("CoconutCounter2"));
     }
 
+    [Fact]
+    public void ACaughtObjectShownAgainInsideTheCatIsCaughtAgain()
+    {
+        using Game game = new Game("CoconutCatch");
+        GameObject coconut = Next(game, "Coconut");
+        int score = DCGameLoop.score;
+        Land(game, coconut, true);
+        coconut.active = DCDrop.isCoconutFly = true;
+        game.Run("wait 0.034");
+        Assert.False(coconut.active);
+        Assert.Equal(score + 200, DCGameLoop.score);
+        Assert.Equal(3, DCGameLoop.numCoconutCounter);
+    }
+
     /// <summary>Misses coconuts and bananas, and catches rocks, until the counters run out.</summary>
     static void LoseCounters(Game game)
     {

@@ -36,8 +36,11 @@ public class MenuTests
         using Game game = new Game();
         Assert.Equal("scene Loading\nscene MainInstructions\n", game.Run("tap iButton").Replace("\r", ""));
         Assert.Equal("MainInstructions", PlayerPrefs.GetString("Scene"));
+        Assert.Contains("ISBN", game.Text("Instructions"));
         game.Run("tap MenuButton");
         Assert.Equal("Title", game.Scene);
+        Assert.NotNull(game.Line("Quiz2InatciveButton"));
+        Assert.Null(game.Line("Quiz2Button"));
     }
 
     [Fact]
@@ -45,7 +48,7 @@ public class MenuTests
     {
         using Game game = new Game("MainInstructions");
         string first = game.Text("Instructions");
-        Assert.StartsWith("Painless Pre-Algebra\n\nBy Jane Doe\n\n© Copyright 2011", first);
+        Assert.Contains("\n\nISBN (Print Edition): ", first);
         game.Run("tap NextPage");
         Assert.StartsWith("\n\n\n\nLorem ipsum", game.Text("Instructions"));
         game.Run("tap NextPage");
