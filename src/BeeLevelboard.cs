@@ -15,7 +15,7 @@ public class BeeLevelboard : MonoBehaviour {
 		levelboard = GameObject.Find("Levelboard");
 		levelText = (TextMesh) GameObject.Find("LevelText").GetComponent(typeof(TextMesh));
 		
-		levelboardState = "HIDDEN";
+		if (levelboardState != "VISIBLEBEGIN") levelboardState = "HIDDEN";
 	}
 	
 	// Update is called once per frame

@@ -18,7 +18,7 @@ public class DCLevelboard : MonoBehaviour {
 
 		levelText = (TextMesh)GameObject.Find ("LevelText").GetComponent(typeof(TextMesh));		
 
-		levelboardState = "HIDDEN";
+		if (levelboardState != "VISIBLEBEGIN") levelboardState = "HIDDEN";
 	} 
 	
 	public void Update ()

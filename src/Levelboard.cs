@@ -19,9 +19,11 @@ public class Levelboard : MonoBehaviour
     {
         Levelboard.levelboard = GameObject.Find("Levelboard");
         this.levelText = (TextMesh) GameObject.Find("LevelText").GetComponent(typeof(TextMesh));
-        // GameLoop.Start also writes this state; if it runs after this Start, the banner is reset
-        // to HIDDEN and the first level is not shown.
-        Levelboard.levelboardState = "HIDDEN";
+        // GameLoop.Start also writes this state; a show request made before this Start is kept.
+        if ((Levelboard.levelboardState != "VISIBLEBEGIN"))
+        {
+            Levelboard.levelboardState = "HIDDEN";
+        }
     }
     
     public virtual void Update()

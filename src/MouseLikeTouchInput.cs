@@ -22,7 +22,7 @@ public class MouseLikeTouchInput : MonoBehaviour {
 				if (Physics.Raycast(ray, out hit)) 
 				{
 					//Tell the hit object that it needs to send OnMouseDown
-					hit.transform.gameObject.SendMessage ("OnMouseDown");				
+					hit.transform.gameObject.SendMessage ("OnMouseDown", SendMessageOptions.DontRequireReceiver);				
 				}
 			}
 			if(touch.phase == TouchPhase.Moved)
@@ -31,7 +31,7 @@ public class MouseLikeTouchInput : MonoBehaviour {
 				
 				if (Physics.Raycast(ray1, out hit)) 
 				{
-					hit.transform.gameObject.SendMessage ("OnMouseDrag");				
+					hit.transform.gameObject.SendMessage ("OnMouseDrag", SendMessageOptions.DontRequireReceiver);				
 				}
 			}
 			if(touch.phase == TouchPhase.Ended)
@@ -40,7 +40,7 @@ public class MouseLikeTouchInput : MonoBehaviour {
 				
 				if (Physics.Raycast(ray2, out hit)) 
 				{
-					hit.transform.gameObject.SendMessage ("OnMouseUp");				
+					hit.transform.gameObject.SendMessage ("OnMouseUp", SendMessageOptions.DontRequireReceiver);				
 				}
 			}
 		}

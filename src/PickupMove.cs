@@ -18,8 +18,8 @@ public class PickupMove : MonoBehaviour
     
     public virtual void Update()
     {
-        // MoveTo is issued again every frame in PLAY; speed grows 5 per level, e.g. 30 at level 2.
-        if ((GameLoop.gameState == "PLAY"))
+        // MoveTo is issued in PLAY once no tween moves the pickup; speed grows 5 per level, e.g. 30 at level 2.
+        if ((GameLoop.gameState == "PLAY") && !this.GetComponent(typeof(iTween)))
         {
             iTween.MoveTo(this.transform.gameObject, iTween.Hash(new object[]{"y", this.targetY, "speed", checked(20 + (GameLoop.level * 5)), "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "PickupReachedTarget", "oncompletetarget", this.transform.gameObject}));
         }

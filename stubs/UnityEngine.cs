@@ -105,6 +105,9 @@ namespace UnityEngine
                 Engine.Call(c, methodName);
         }
 
+        /// <summary>As SendMessage(methodName): an object with no such method is no error.</summary>
+        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName);
+
         internal GameObject Copy(Transform parent)
         {
             GameObject copy = new GameObject(name);
@@ -300,6 +303,8 @@ namespace UnityEngine
         public static float deltaTime = 1f / 30f;
         public static float timeScale = 1;
     }
+
+    public enum SendMessageOptions { DontRequireReceiver }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 

@@ -79,6 +79,8 @@ public class RacingTests
         Assert.Equal("Roadster 107 2", game.Line("Roadster"));
         Assert.Equal("PLAY", GameLoop.gameState);
         Assert.Null(game.Line("YouHaveFailed"));
+        for (int i = 0; i < 50 && System.Math.Abs(GameLoop.pickup.transform.position.y - 5.3f) < 1; i++) game.Run("wait 0.1");
+        Assert.True(System.Math.Abs(GameLoop.pickup.transform.position.y - 5.3f) >= 1, "the pickup bobs again");
     }
 
     [Fact]
