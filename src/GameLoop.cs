@@ -81,21 +81,15 @@ public class GameLoop : MonoBehaviour
         // restarted every frame.
         if ((GameLoop.gameState == "LEVELSTARTBEGIN"))
         {
-            int roll0 = 0;
-            Quaternion temp0 = GameLoop.roadster.transform.rotation;
-            float temp1;
-            temp0.z = temp1 = roll0;
-            GameLoop.roadster.transform.rotation = temp0;
-            int px = 250;
-            Vector3 temp2 = GameLoop.roadster.transform.position;
-            float temp3;
-            temp2.x = temp3 = px;
-            GameLoop.roadster.transform.position = temp2;
-            int px2 = - 250;
-            Vector3 temp4 = GameLoop.pickup.transform.position;
-            float temp5;
-            temp4.x = temp5 = px2;
-            GameLoop.pickup.transform.position = temp4;
+            Quaternion rotation = GameLoop.roadster.transform.rotation;
+            rotation.z = 0;
+            GameLoop.roadster.transform.rotation = rotation;
+            Vector3 roadsterPosition = GameLoop.roadster.transform.position;
+            roadsterPosition.x = 250;
+            GameLoop.roadster.transform.position = roadsterPosition;
+            Vector3 pickupPosition = GameLoop.pickup.transform.position;
+            pickupPosition.x = - 250;
+            GameLoop.pickup.transform.position = pickupPosition;
             // Only the roadster's tween calls CarsHasArrived, which is what switches to PLAY; the
             // pickup tween ends at the same moment because both take 2 seconds.
             iTween.MoveTo(GameLoop.roadster.transform.gameObject, iTween.Hash(new object[]{"x", 107, "time", 2, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "CarsHasArrived", "oncompletetarget", Camera.main.transform.gameObject}));
@@ -106,11 +100,9 @@ public class GameLoop : MonoBehaviour
         {
             // Tilt is reset to level every frame before input is read, so CheckInput's 350 or 10
             // degree lean lasts only while a key or tilt is held.
-            int roll1 = 0;
-            Vector3 temp6 = GameLoop.roadster.transform.localEulerAngles;
-            float temp7;
-            temp6.z = temp7 = roll1;
-            GameLoop.roadster.transform.localEulerAngles = temp6;
+            Vector3 angles = GameLoop.roadster.transform.localEulerAngles;
+            angles.z = 0;
+            GameLoop.roadster.transform.localEulerAngles = angles;
             this.CheckInput();
             // With the 121 start, this trips once more than 121 seconds have passed, since
             // decTimer gives 121 + (start - now), e.g. -1 at 122 seconds.
@@ -128,14 +120,12 @@ public class GameLoop : MonoBehaviour
             {
                 GameLoop.livesText.text = RuntimeServices.op_Addition(string.Empty, GameLoop.lives);
                 GameLoop.youHaveFailed.active = true;
-                iTween.RotateBy(GameLoop.roadster, new Vector3(((float) 0f), ((float) 0f), 0.1f), ((float) 2f));
+                iTween.RotateBy(GameLoop.roadster, new Vector3(0f, 0f, 0.1f), 2f);
                 iTween.MoveTo(GameLoop.roadster.transform.gameObject, iTween.Hash(new object[]{"x", 250, "time", 2, "easetype", iTween.EaseType.easeInOutSine}));
                 iTween.MoveTo(GameLoop.pickup.transform.gameObject, iTween.Hash(new object[]{"x", - 250, "time", 2, "easetype", iTween.EaseType.easeInOutSine}));
-                int py = - 200;
-                Vector3 temp8 = GameLoop.inGameMenu.transform.position;
-                float temp9;
-                temp8.y = temp9 = py;
-                GameLoop.inGameMenu.transform.position = temp8;
+                Vector3 menuPosition = GameLoop.inGameMenu.transform.position;
+                menuPosition.y = - 200;
+                GameLoop.inGameMenu.transform.position = menuPosition;
                 iTween.MoveBy(GameLoop.inGameMenu, iTween.Hash(new object[]{"y", 200, "time", 1, "easetype", iTween.EaseType.spring}));
                 GameLoop.gameState = "GAMEOVER";
             }
@@ -148,7 +138,7 @@ public class GameLoop : MonoBehaviour
         // issued again each frame until RoadsterLostOneLive calls ResetLevel.
         if ((GameLoop.gameState == "LOSTONELIVE"))
         {
-            iTween.RotateBy(GameLoop.roadster, new Vector3(((float) 0f), ((float) 0f), 0.1f), ((float) 2f));
+            iTween.RotateBy(GameLoop.roadster, new Vector3(0f, 0f, 0.1f), 2f);
             iTween.MoveTo(GameLoop.roadster.transform.gameObject, iTween.Hash(new object[]{"x", 250, "time", 2, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "RoadsterLostOneLive", "oncompletetarget", this.transform.gameObject}));
             iTween.MoveTo(GameLoop.pickup.transform.gameObject, iTween.Hash(new object[]{"x", - 250, "time", 2, "easetype", iTween.EaseType.easeInOutSine}));
         }
@@ -179,41 +169,29 @@ public class GameLoop : MonoBehaviour
     /// </summary>
     public static void ResetLevel()
     {
-        int roll0 = 0;
-        Quaternion temp0 = GameLoop.roadster.transform.rotation;
-        float temp1;
-        temp0.z = temp1 = roll0;
-        GameLoop.roadster.transform.rotation = temp0;
-        int px = 250;
-        Vector3 temp2 = GameLoop.roadster.transform.position;
-        float temp3;
-        temp2.x = temp3 = px;
-        GameLoop.roadster.transform.position = temp2;
-        int py = 2;
-        Vector3 temp4 = GameLoop.roadster.transform.position;
-        float temp5;
-        temp4.y = temp5 = py;
-        GameLoop.roadster.transform.position = temp4;
-        int px2 = - 250;
-        Vector3 temp6 = GameLoop.pickup.transform.position;
-        float temp7;
-        temp6.x = temp7 = px2;
-        GameLoop.pickup.transform.position = temp6;
-        float py2 = 5.3f;
-        Vector3 temp8 = GameLoop.pickup.transform.position;
-        float temp9;
-        temp8.y = temp9 = py2;
-        GameLoop.pickup.transform.position = temp8;
+        Quaternion rotation = GameLoop.roadster.transform.rotation;
+        rotation.z = 0;
+        GameLoop.roadster.transform.rotation = rotation;
+        Vector3 roadsterPosition = GameLoop.roadster.transform.position;
+        roadsterPosition.x = 250;
+        GameLoop.roadster.transform.position = roadsterPosition;
+        roadsterPosition = GameLoop.roadster.transform.position;
+        roadsterPosition.y = 2;
+        GameLoop.roadster.transform.position = roadsterPosition;
+        Vector3 pickupPosition = GameLoop.pickup.transform.position;
+        pickupPosition.x = - 250;
+        GameLoop.pickup.transform.position = pickupPosition;
+        pickupPosition = GameLoop.pickup.transform.position;
+        pickupPosition.y = 5.3f;
+        GameLoop.pickup.transform.position = pickupPosition;
         DropMelon.isMelonFly = false;
         // A menu above y -190 counts as shown; it is dropped back to 0 and then springs down out
         // of view by 200.
         if ((GameLoop.inGameMenu.transform.position.y > - 190))
         {
-            int py3 = 0;
-            Vector3 temp10 = GameLoop.inGameMenu.transform.position;
-            float temp11;
-            temp10.y = temp11 = py3;
-            GameLoop.inGameMenu.transform.position = temp10;
+            Vector3 menuPosition = GameLoop.inGameMenu.transform.position;
+            menuPosition.y = 0;
+            GameLoop.inGameMenu.transform.position = menuPosition;
             iTween.MoveBy(GameLoop.inGameMenu, iTween.Hash(new object[]{"y", - 200, "time", 1, "easetype", iTween.EaseType.spring}));
         }
         iTween.MoveTo(GameLoop.roadster.transform.gameObject, iTween.Hash(new object[]{"x", 107, "time", 2, "easetype", iTween.EaseType.easeInOutSine, "oncomplete", "CarsHasArrived", "oncompletetarget", Camera.main.transform.gameObject}));
@@ -239,17 +217,15 @@ public class GameLoop : MonoBehaviour
         // stays smooth, e.g. 1502 becomes 2.
         if ((this.road.transform.position.x >= 1500))
         {
-            float px = this.road.transform.position.x - 1500;
-            Vector3 temp0 = this.road.transform.position;
-            float temp1;
-            temp0.x = temp1 = px;
-            this.road.transform.position = temp0;
+            Vector3 roadPosition = this.road.transform.position;
+            roadPosition.x = this.road.transform.position.x - 1500;
+            this.road.transform.position = roadPosition;
             // Each loop clears the old item clones and places new ones.
             this.ResetItems();
         }
         else
         {
-            this.road.transform.Translate(100 * Time.deltaTime, ((float) 0f), ((float) 0f));
+            this.road.transform.Translate(100 * Time.deltaTime, 0f, 0f);
         }
     }
     
@@ -273,9 +249,9 @@ public class GameLoop : MonoBehaviour
         }
         // Positions are world coordinates taken before parenting: x in -1300 to -151 and y in -40
         // to 39, since the int Range excludes its upper bound.
-        kettle = (GameObject) UnityObject.Instantiate(GameObject.Find("Kettle"), new Vector3((float) UnityEngine.Random.Range(- 1300, - 150), (float) UnityEngine.Random.Range(- 40, 40), ((float) - 1f)), Quaternion.identity);
+        kettle = (GameObject) UnityObject.Instantiate(GameObject.Find("Kettle"), new Vector3(UnityEngine.Random.Range(- 1300, - 150), UnityEngine.Random.Range(- 40, 40), - 1f), Quaternion.identity);
         kettle.transform.parent = this.road.transform;
-        wrench = (GameObject) UnityObject.Instantiate(GameObject.Find("Wrench"), new Vector3((float) UnityEngine.Random.Range(- 1300, - 150), (float) UnityEngine.Random.Range(- 40, 40), ((float) - 1f)), Quaternion.identity);
+        wrench = (GameObject) UnityObject.Instantiate(GameObject.Find("Wrench"), new Vector3(UnityEngine.Random.Range(- 1300, - 150), UnityEngine.Random.Range(- 40, 40), - 1f), Quaternion.identity);
         wrench.transform.parent = this.road.transform;
     }
     
@@ -294,25 +270,24 @@ public class GameLoop : MonoBehaviour
         this.scoreText.text = RuntimeServices.op_Addition(string.Empty, GameLoop.score);
         // Zero-pads the score to six digits by its length; a one-digit score can only be 0, since
         // pickups add 100 at a time. Two digits and more than six are left as they are.
-        int temp0 = this.scoreText.text.Length;
-        int dispatchKey0 = temp0;
-        if ((dispatchKey0 == 1))
+        int length = this.scoreText.text.Length;
+        if ((length == 1))
         {
             this.scoreText.text = "000000";
         }
-        else if ((dispatchKey0 == 3))
+        else if ((length == 3))
         {
             this.scoreText.text = RuntimeServices.op_Addition("000", GameLoop.score);
         }
-        else if ((dispatchKey0 == 4))
+        else if ((length == 4))
         {
             this.scoreText.text = RuntimeServices.op_Addition("00", GameLoop.score);
         }
-        else if ((dispatchKey0 == 5))
+        else if ((length == 5))
         {
             this.scoreText.text = RuntimeServices.op_Addition("0", GameLoop.score);
         }
-        else if ((dispatchKey0 == 6))
+        else if ((length == 6))
         {
             this.scoreText.text = RuntimeServices.op_Addition(string.Empty, GameLoop.score);
         }
@@ -325,40 +300,32 @@ public class GameLoop : MonoBehaviour
         float accelerationY = Input.acceleration.y;
         if ((accelerationY < - 0.1f))
         {
-            GameLoop.roadster.transform.Translate(((float) 0f), - accelerationY * 100 * Time.deltaTime, ((float) 0f));
-            int roll0 = 350;
-            Vector3 temp0 = GameLoop.roadster.transform.localEulerAngles;
-            float temp1;
-            temp0.z = temp1 = roll0;
-            GameLoop.roadster.transform.localEulerAngles = temp0;
+            GameLoop.roadster.transform.Translate(0f, - accelerationY * 100 * Time.deltaTime, 0f);
+            Vector3 angles = GameLoop.roadster.transform.localEulerAngles;
+            angles.z = 350;
+            GameLoop.roadster.transform.localEulerAngles = angles;
         }
         if ((accelerationY > 0.1f))
         {
-            GameLoop.roadster.transform.Translate(((float) 0f), - accelerationY * 100 * Time.deltaTime, ((float) 0f));
-            int roll1 = 10;
-            Vector3 temp2 = GameLoop.roadster.transform.localEulerAngles;
-            float temp3;
-            temp2.z = temp3 = roll1;
-            GameLoop.roadster.transform.localEulerAngles = temp2;
+            GameLoop.roadster.transform.Translate(0f, - accelerationY * 100 * Time.deltaTime, 0f);
+            Vector3 angles = GameLoop.roadster.transform.localEulerAngles;
+            angles.z = 10;
+            GameLoop.roadster.transform.localEulerAngles = angles;
         }
         // Arrow keys stand in for tilt at a fixed 50 units per second.
         if (Input.GetKey("up"))
         {
-            GameLoop.roadster.transform.Translate(((float) 0f), 50 * Time.deltaTime, ((float) 0f));
-            int roll2 = 350;
-            Vector3 temp4 = GameLoop.roadster.transform.localEulerAngles;
-            float temp5;
-            temp4.z = temp5 = roll2;
-            GameLoop.roadster.transform.localEulerAngles = temp4;
+            GameLoop.roadster.transform.Translate(0f, 50 * Time.deltaTime, 0f);
+            Vector3 angles = GameLoop.roadster.transform.localEulerAngles;
+            angles.z = 350;
+            GameLoop.roadster.transform.localEulerAngles = angles;
         }
         if (Input.GetKey("down"))
         {
-            GameLoop.roadster.transform.Translate(((float) 0f), - 50 * Time.deltaTime, ((float) 0f));
-            int roll3 = 10;
-            Vector3 temp6 = GameLoop.roadster.transform.localEulerAngles;
-            float temp7;
-            temp6.z = temp7 = roll3;
-            GameLoop.roadster.transform.localEulerAngles = temp6;
+            GameLoop.roadster.transform.Translate(0f, - 50 * Time.deltaTime, 0f);
+            Vector3 angles = GameLoop.roadster.transform.localEulerAngles;
+            angles.z = 10;
+            GameLoop.roadster.transform.localEulerAngles = angles;
         }
     }
     

@@ -31,11 +31,9 @@ public class Levelboard : MonoBehaviour
         if ((Levelboard.levelboardState == "VISIBLEBEGIN"))
         {
             this.levelText.text = RuntimeServices.op_Addition("Level:\n", GameLoop.level);
-            int py = 120;
-            Vector3 temp0 = Levelboard.levelboard.transform.position;
-            float temp1;
-            temp0.y = temp1 = py;
-            Levelboard.levelboard.transform.position = temp0;
+            Vector3 position = Levelboard.levelboard.transform.position;
+            position.y = 120;
+            Levelboard.levelboard.transform.position = position;
             iTween.MoveTo(Levelboard.levelboard, iTween.Hash(new object[]{"y", 80, "time", 1, "easetype", iTween.EaseType.spring}));
             this.levelboardStartTimer = Time.time;
             Levelboard.levelboardState = "VISIBLE";
@@ -48,11 +46,9 @@ public class Levelboard : MonoBehaviour
         }
         if ((Levelboard.levelboardState == "HIDDENBEGIN"))
         {
-            int py2 = 80;
-            Vector3 temp2 = Levelboard.levelboard.transform.position;
-            float temp3;
-            temp2.y = temp3 = py2;
-            Levelboard.levelboard.transform.position = temp2;
+            Vector3 position = Levelboard.levelboard.transform.position;
+            position.y = 80;
+            Levelboard.levelboard.transform.position = position;
             iTween.MoveTo(Levelboard.levelboard, iTween.Hash(new object[]{"y", 120, "time", 1, "easetype", iTween.EaseType.spring}));
             Levelboard.levelboardState = "HIDDEN";
         }

@@ -20,7 +20,7 @@ public class PickableItem : MonoBehaviour
     public virtual void OnTriggerEnter(Collider col)
     {
         // Hits in other states are ignored, so the car cannot score while driving in or off.
-        if (((GameLoop.gameState == "PLAY") && ((UnityObject) col.gameObject == (UnityObject) this.roadster)))
+        if (((GameLoop.gameState == "PLAY") && (col.gameObject == this.roadster)))
         {
             GameLoop.score = checked(GameLoop.score + 100);
             UnityObject.Destroy(this.gameObject);
