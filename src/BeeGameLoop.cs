@@ -94,9 +94,8 @@ public class BeeGameLoop : MonoBehaviour
 		if(gameState == "GAMEOVERBEGIN") {
 			gameOver.active = true;
 			
-			int posY = -200;
 			Vector3 vec = menuboard.transform.position;
-			vec.y = posY;
+			vec.y = -200;
 			menuboard.transform.position = vec;
 			
 			// Places the menuboard at y=-200, then springs it up by 200 so it rests at y=0, which

@@ -20,7 +20,6 @@ public class BeeLevelboard : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		int posY;
 		Vector3 vec;
 		
 		if(levelboardState == "VISIBLEBEGIN") {
@@ -28,9 +27,8 @@ public class BeeLevelboard : MonoBehaviour {
 
 			// It snaps to the hidden y=120 before springing down to 80, so the animation always
 			// begins from the same place.
-			posY = 120;
 			vec = levelboard.transform.position;
-			vec.y = posY;
+			vec.y = 120;
 			levelboard.transform.position = vec;
 
 			iTween.MoveTo(levelboard, iTween.Hash("y", 80, "time", 1, "easetype", iTween.EaseType.spring));
@@ -42,9 +40,8 @@ public class BeeLevelboard : MonoBehaviour {
 		if(levelboardState == "VISIBLE" && Time.time > (levelboardStartTimer + 3)) levelboardState = "HIDDENBEGIN";
 		
 		if(levelboardState == "HIDDENBEGIN") {
-			posY = 80;
 			vec = levelboard.transform.position;
-			vec.y = posY;
+			vec.y = 80;
 			levelboard.transform.position = vec;
 			
 			iTween.MoveTo(levelboard, iTween.Hash("y", 120, "time", 1, "easetype", iTween.EaseType.spring));

@@ -5,7 +5,6 @@ public class BeeMenuOKButton : MonoBehaviour {
 	}
 	
 	public virtual void OnMouseUp() {
-		int posY;
 		Vector3 vec;
 		
 		// SUCCESS advances the level and GAMEOVER resets level, score and lives. Both then slide
@@ -13,9 +12,8 @@ public class BeeMenuOKButton : MonoBehaviour {
 		if(BeeGameLoop.gameState == "SUCCESS") {
 			BeeGameLoop.level = BeeGameLoop.level + 1;
 			
-			posY = 0;
 			vec = BeeGameLoop.menuboard.transform.position;
-			vec.y = posY;
+			vec.y = 0;
 			BeeGameLoop.menuboard.transform.position = vec;
 
 			iTween.MoveBy(BeeGameLoop.menuboard, iTween.Hash("y", -200, "time", 1, "easetype", iTween.EaseType.spring));
@@ -29,9 +27,8 @@ public class BeeMenuOKButton : MonoBehaviour {
 			BeeGameLoop.lives = 3;
 			BeeGameLoop.livesText.text = "" + BeeGameLoop.lives;
 			
-			posY = 0;
 			vec = BeeGameLoop.menuboard.transform.position;
-			vec.y = posY;
+			vec.y = 0;
 			BeeGameLoop.menuboard.transform.position = vec;			
 
 			iTween.MoveBy(BeeGameLoop.menuboard, iTween.Hash("y", -200, "time", 1, "easetype", iTween.EaseType.spring));

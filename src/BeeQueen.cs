@@ -37,9 +37,8 @@ public class BeeQueen : MonoBehaviour {
 		// Outside of PLAY the queen is returned to x=160 every frame and the next sweep starts
 		// from scratch.
 		if(BeeGameLoop.gameState != "PLAY") {
-			int posX = 160;
 			Vector3 vec = transform.position;
-			vec.x = posX;
+			vec.x = 160;
 			transform.position = vec;
 
 			queenState = "MOVE1START";

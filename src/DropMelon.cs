@@ -35,7 +35,7 @@ public class DropMelon : MonoBehaviour {
 
 	public virtual void Update () {
 
-		int newYPos = default(int);
+		int newYPos;
 
 		if (GameLoop.gameState == "PLAY") {
 
