@@ -174,14 +174,10 @@ public class GameLoop : MonoBehaviour
         GameLoop.roadster.transform.rotation = rotation;
         Vector3 roadsterPosition = GameLoop.roadster.transform.position;
         roadsterPosition.x = 250;
-        GameLoop.roadster.transform.position = roadsterPosition;
-        roadsterPosition = GameLoop.roadster.transform.position;
         roadsterPosition.y = 2;
         GameLoop.roadster.transform.position = roadsterPosition;
         Vector3 pickupPosition = GameLoop.pickup.transform.position;
         pickupPosition.x = - 250;
-        GameLoop.pickup.transform.position = pickupPosition;
-        pickupPosition = GameLoop.pickup.transform.position;
         pickupPosition.y = 5.3f;
         GameLoop.pickup.transform.position = pickupPosition;
         DropMelon.isMelonFly = false;
@@ -218,7 +214,7 @@ public class GameLoop : MonoBehaviour
         if ((this.road.transform.position.x >= 1500))
         {
             Vector3 roadPosition = this.road.transform.position;
-            roadPosition.x = this.road.transform.position.x - 1500;
+            roadPosition.x -= 1500;
             this.road.transform.position = roadPosition;
             // Each loop clears the old item clones and places new ones.
             this.ResetItems();
